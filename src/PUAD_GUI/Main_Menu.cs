@@ -1,0 +1,568 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+using Ookii.Dialogs;
+
+
+
+namespace PUAD_GUI
+{
+    public partial class Main_Menu : Form
+    {
+        // ---------------------------------------------------------------------- //
+
+        private void Other_PUP_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            // Fresh bitmaps are built on every change and stored in the shared unchecked_png and
+            // checked_png fields, so those fields always hold whichever box's icons were loaded
+            // last.
+            unchecked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.pup_unchecked); 
+            checked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.pup_checked); 
+
+            // WinForms raises CheckedChanged only when the value actually changes. Each Checked =
+            // false below therefore runs that box's own handler only if the box was ticked, which
+            // can cascade into further handlers.
+            if (Other_PUP_CheckBox.Checked)
+            { 
+                // Ticking the PUP box makes it exclusive: every other part is cleared and locked
+                // until it is unticked again.
+                Other_PUP_CheckBox.Image = checked_png; 
+                Dev_flash_CheckBox.Checked = false;
+                Dev_flash_CheckBox.Enabled = false;
+                CoreOS_SELF_CheckBox.Checked = false;
+                CoreOS_SELF_CheckBox.Enabled = false;
+                Flash_RCO_CheckBox.Checked = false;
+                Flash_RCO_CheckBox.Enabled = false;
+                Flash_DAT_CheckBox.Checked = false;
+                Flash_DAT_CheckBox.Enabled = false;
+                CoreOS_CheckBox.Checked = false;
+                CoreOS_CheckBox.Enabled = false;
+                Flash_SELF_CheckBox.Checked = false;
+                Flash_SELF_CheckBox.Enabled = false;
+                CoreOS_SPP_CheckBox.Checked = false;
+                CoreOS_SPP_CheckBox.Enabled = false;
+                Other_FULL_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Enabled = false;
+                Other_UPL_CheckBox.Checked = false;
+                Other_UPL_CheckBox.Enabled = false;
+                Other_PS3SWU_CheckBox.Checked = false;
+                Other_PS3SWU_CheckBox.Enabled = false;
+                Other_TAR_CheckBox.Checked = false;
+                Other_TAR_CheckBox.Enabled = false;
+                Other_SPKG_CheckBox.Checked = false;
+                Other_SPKG_CheckBox.Enabled = false; 
+            }
+            else if (Other_PUP_CheckBox.Checked == false)
+            {
+                // Unticking clears every other box as well as re-enabling it, so the form returns
+                // to a blank selection rather than restoring what was ticked before.
+                Other_PUP_CheckBox.Image = unchecked_png; 
+                Dev_flash_CheckBox.Checked = false;
+                Dev_flash_CheckBox.Enabled = true;
+                CoreOS_SELF_CheckBox.Checked = false;
+                CoreOS_SELF_CheckBox.Enabled = true;
+                Flash_RCO_CheckBox.Checked = false;
+                Flash_RCO_CheckBox.Enabled = true;
+                Flash_DAT_CheckBox.Checked = false;
+                Flash_DAT_CheckBox.Enabled = true;
+                CoreOS_CheckBox.Checked = false;
+                CoreOS_CheckBox.Enabled = true;
+                Flash_SELF_CheckBox.Checked = false;
+                Flash_SELF_CheckBox.Enabled = true;
+                CoreOS_SPP_CheckBox.Checked = false;
+                CoreOS_SPP_CheckBox.Enabled = true;
+                Other_FULL_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Enabled = true;
+                Other_UPL_CheckBox.Checked = false;
+                Other_UPL_CheckBox.Enabled = true;
+                Other_PS3SWU_CheckBox.Checked = false;
+                Other_PS3SWU_CheckBox.Enabled = true;
+                Other_TAR_CheckBox.Checked = false;
+                Other_TAR_CheckBox.Enabled = true;
+                Other_SPKG_CheckBox.Checked = false;
+                Other_SPKG_CheckBox.Enabled = true; 
+            }
+        }
+        /// <summary>
+        /// SPKG, UPL and PS3SWU can be combined with each other, but any of them locks out PUP,
+        /// FULL and TAR.
+        /// </summary>
+        private void Other_SPKG_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            unchecked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.spkg_unchecked); 
+            checked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.spkg_checked); 
+
+            if (Other_SPKG_CheckBox.Checked == false)
+            {
+                Other_SPKG_CheckBox.Image = unchecked_png; 
+                // These two assignments have an effect only if PUP or TAR were ticked. While SPKG
+                // was ticked both were disabled, so normally neither is.
+                Other_PUP_CheckBox.Checked = false; 
+                Other_TAR_CheckBox.Checked = false;
+                // PUP, FULL and TAR are re-enabled only when no other box that locks them is still
+                // ticked. For example, with UPL still ticked, unticking SPKG leaves all three
+                // disabled.
+                if (Other_UPL_CheckBox.Checked == false && Other_PS3SWU_CheckBox.Checked == false && Dev_flash_CheckBox.Checked == false && CoreOS_CheckBox.Checked == false)
+                {
+                    Other_PUP_CheckBox.Enabled = true;
+                    Other_PUP_CheckBox.Checked = false;
+                    Other_FULL_CheckBox.Enabled = true;
+                    Other_FULL_CheckBox.Checked = false;
+                    Other_TAR_CheckBox.Enabled = true;
+                    Other_TAR_CheckBox.Checked = false;
+                }
+            }
+            else if (Other_SPKG_CheckBox.Checked == true)
+            {
+                Other_SPKG_CheckBox.Image = checked_png; 
+                Other_PUP_CheckBox.Checked = false;
+                Other_PUP_CheckBox.Enabled = false;
+                Other_FULL_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Enabled = false;
+                Other_TAR_CheckBox.Checked = false;
+                Other_TAR_CheckBox.Enabled = false; 
+            }
+        }
+        private void Other_FULL_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            // In repack mode a full-firmware selection is refused. Setting Checked back to false
+            // re-enters this handler with Checked false, which takes the else branch, restores the
+            // unchecked icon and re-enables every other box.
+            if (Repack_Radio.Checked && Other_FULL_CheckBox.Checked) // Full firmware repack currently not supported, so just in case...
+            {
+                Other_FULL_CheckBox.Checked = false; // this disables the option if selected
+                MessageBox.Show("This option is not enabled yet", full_version, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+            else
+            {
+                System.Drawing.Bitmap unchecked_full_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.full_unchecked);
+                System.Drawing.Bitmap checked_full_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.full_checked);
+
+                if (Other_FULL_CheckBox.Checked == false)
+                {
+                    Image full_img_uncheck = unchecked_full_png;
+                    Other_FULL_CheckBox.Image = full_img_uncheck;
+                }
+                else if (Other_FULL_CheckBox.Checked == true)
+                {
+                    Image full_img_check = checked_full_png;
+                    Other_FULL_CheckBox.Image = full_img_check;
+                }
+
+                // Like PUP, a full-firmware selection is exclusive. Unticking it clears and
+                // re-enables every box.
+                if (Other_FULL_CheckBox.Checked == true)
+                {
+                    Dev_flash_CheckBox.Checked = false;
+                    Dev_flash_CheckBox.Enabled = false;
+                    CoreOS_SELF_CheckBox.Checked = false;
+                    CoreOS_SELF_CheckBox.Enabled = false;
+                    Flash_RCO_CheckBox.Checked = false;
+                    Flash_RCO_CheckBox.Enabled = false;
+                    Flash_DAT_CheckBox.Checked = false;
+                    Flash_DAT_CheckBox.Enabled = false;
+                    CoreOS_CheckBox.Checked = false;
+                    CoreOS_CheckBox.Enabled = false;
+                    Other_PUP_CheckBox.Checked = false;
+                    Other_PUP_CheckBox.Enabled = false;
+                    Flash_SELF_CheckBox.Checked = false;
+                    Flash_SELF_CheckBox.Enabled = false;
+                    CoreOS_SPP_CheckBox.Checked = false;
+                    CoreOS_SPP_CheckBox.Enabled = false;
+                    Other_UPL_CheckBox.Checked = false;
+                    Other_UPL_CheckBox.Enabled = false;
+                    Other_PS3SWU_CheckBox.Checked = false;
+                    Other_PS3SWU_CheckBox.Enabled = false;
+                    Other_TAR_CheckBox.Checked = false;
+                    Other_TAR_CheckBox.Enabled = false;
+                    Other_SPKG_CheckBox.Checked = false;
+                    Other_SPKG_CheckBox.Enabled = false;
+                }
+                else if (Other_FULL_CheckBox.Checked == false)
+                {
+                    Dev_flash_CheckBox.Checked = false;
+                    Dev_flash_CheckBox.Enabled = true;
+                    CoreOS_SELF_CheckBox.Checked = false;
+                    CoreOS_SELF_CheckBox.Enabled = true;
+                    Flash_RCO_CheckBox.Checked = false;
+                    Flash_RCO_CheckBox.Enabled = true;
+                    Flash_DAT_CheckBox.Checked = false;
+                    Flash_DAT_CheckBox.Enabled = true;
+                    CoreOS_CheckBox.Checked = false;
+                    CoreOS_CheckBox.Enabled = true;
+                    Other_PUP_CheckBox.Checked = false;
+                    Other_PUP_CheckBox.Enabled = true;
+                    Flash_SELF_CheckBox.Checked = false;
+                    Flash_SELF_CheckBox.Enabled = true;
+                    CoreOS_SPP_CheckBox.Checked = false;
+                    CoreOS_SPP_CheckBox.Enabled = true;
+                    Other_UPL_CheckBox.Checked = false;
+                    Other_UPL_CheckBox.Enabled = true;
+                    Other_PS3SWU_CheckBox.Checked = false;
+                    Other_PS3SWU_CheckBox.Enabled = true;
+                    Other_TAR_CheckBox.Checked = false;
+                    Other_TAR_CheckBox.Enabled = true;
+                    Other_SPKG_CheckBox.Checked = false;
+                    Other_SPKG_CheckBox.Enabled = true;        
+                }
+            }
+        }
+        private void Other_UPL_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            unchecked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.upl_unchecked);
+            checked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.upl_checked);
+
+            if (Other_UPL_CheckBox.Checked == false)
+            {
+                Other_UPL_CheckBox.Image = unchecked_png; 
+                Other_PUP_CheckBox.Checked = false; 
+                Other_TAR_CheckBox.Checked = false; 
+                // The own-box test is always true inside this branch; the rule is that none of the
+                // other locking boxes may remain ticked.
+                if (Other_UPL_CheckBox.Checked == false && Other_PS3SWU_CheckBox.Checked == false && Dev_flash_CheckBox.Checked == false && CoreOS_CheckBox.Checked == false && Other_SPKG_CheckBox.Checked == false)
+                {
+                    Other_PUP_CheckBox.Enabled = true;
+                    Other_PUP_CheckBox.Checked = false;
+                    Other_FULL_CheckBox.Enabled = true;
+                    Other_FULL_CheckBox.Checked = false;
+                    Other_TAR_CheckBox.Enabled = true;
+                    Other_TAR_CheckBox.Checked = false;
+                }
+            }
+            else if (Other_UPL_CheckBox.Checked == true)
+            {
+                Other_UPL_CheckBox.Image = checked_png; 
+                Other_PUP_CheckBox.Checked = false;
+                Other_PUP_CheckBox.Enabled = false;
+                Other_FULL_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Enabled = false;
+                Other_TAR_CheckBox.Checked = false;
+                Other_TAR_CheckBox.Enabled = false;
+            }
+        }
+        private void Other_PS3SWU_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            unchecked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.ps3swu_unchecked);
+            checked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.ps3swu_checked);
+
+            if (Other_PS3SWU_CheckBox.Checked == false)
+            {
+                Other_PS3SWU_CheckBox.Image = unchecked_png; 
+                Other_PUP_CheckBox.Checked = false; 
+                Other_TAR_CheckBox.Checked = false; 
+                if (Other_UPL_CheckBox.Checked == false && Other_PS3SWU_CheckBox.Checked == false && Dev_flash_CheckBox.Checked == false && CoreOS_CheckBox.Checked == false && Other_SPKG_CheckBox.Checked == false)
+                {
+                    Other_PUP_CheckBox.Enabled = true;
+                    Other_PUP_CheckBox.Checked = false;
+                    Other_FULL_CheckBox.Enabled = true;
+                    Other_FULL_CheckBox.Checked = false;
+                    Other_TAR_CheckBox.Enabled = true;
+                    Other_TAR_CheckBox.Checked = false;
+                }
+            }
+            else if (Other_PS3SWU_CheckBox.Checked == true)
+            {
+                Other_PS3SWU_CheckBox.Image = checked_png; 
+                Other_PUP_CheckBox.Checked = false;
+                Other_PUP_CheckBox.Enabled = false;
+                Other_FULL_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Enabled = false;
+                Other_TAR_CheckBox.Checked = false;
+                Other_TAR_CheckBox.Enabled = false;
+            }
+        }
+        /// <summary>
+        /// TAR also locks out Flash_RCO, which the SPKG, UPL and PS3SWU handlers leave alone.
+        /// </summary>
+        private void Other_TAR_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            unchecked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.update_unchecked);
+            checked_png = new System.Drawing.Bitmap(PUAD_GUI.Properties.Resources.update_checked);
+
+            if (Other_TAR_CheckBox.Checked == true)
+            {
+                Other_TAR_CheckBox.Image = checked_png; 
+                Dev_flash_CheckBox.Checked = false;
+                Dev_flash_CheckBox.Enabled = false;
+                CoreOS_SELF_CheckBox.Checked = false;
+                CoreOS_SELF_CheckBox.Enabled = false;
+                Flash_DAT_CheckBox.Checked = false;
+                Flash_DAT_CheckBox.Enabled = false;
+                Other_PUP_CheckBox.Checked = false;
+                Other_PUP_CheckBox.Enabled = false;
+                CoreOS_CheckBox.Checked = false;
+                CoreOS_CheckBox.Enabled = false;
+                Flash_SELF_CheckBox.Checked = false;
+                Flash_SELF_CheckBox.Enabled = false;
+                CoreOS_SPP_CheckBox.Checked = false;
+                CoreOS_SPP_CheckBox.Enabled = false;
+                Other_UPL_CheckBox.Checked = false;
+                Other_UPL_CheckBox.Enabled = false;
+                Other_PS3SWU_CheckBox.Checked = false;
+                Other_PS3SWU_CheckBox.Enabled = false;
+                Other_SPKG_CheckBox.Checked = false;
+                Other_SPKG_CheckBox.Enabled = false;
+                Other_FULL_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Enabled = false;
+                Flash_RCO_CheckBox.Checked = false;
+                Flash_RCO_CheckBox.Enabled = false;
+            }
+            else if (Other_TAR_CheckBox.Checked == false)
+            {
+                Other_TAR_CheckBox.Image = unchecked_png; 
+                Dev_flash_CheckBox.Checked = false;
+                Dev_flash_CheckBox.Enabled = true;
+                CoreOS_SELF_CheckBox.Checked = false;
+                CoreOS_SELF_CheckBox.Enabled = true;
+                Flash_DAT_CheckBox.Checked = false;
+                Flash_DAT_CheckBox.Enabled = true;
+                Other_PUP_CheckBox.Checked = false;
+                Other_PUP_CheckBox.Enabled = true;
+                CoreOS_CheckBox.Checked = false;
+                CoreOS_CheckBox.Enabled = true;
+                Flash_SELF_CheckBox.Checked = false;
+                Flash_SELF_CheckBox.Enabled = true;
+                CoreOS_SPP_CheckBox.Checked = false;
+                CoreOS_SPP_CheckBox.Enabled = true;
+                Other_UPL_CheckBox.Checked = false;
+                Other_UPL_CheckBox.Enabled = true;
+                Other_PS3SWU_CheckBox.Checked = false;
+                Other_PS3SWU_CheckBox.Enabled = true;
+                Other_SPKG_CheckBox.Checked = false;
+                Other_SPKG_CheckBox.Enabled = true;
+                Other_FULL_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Enabled = true;
+                Flash_RCO_CheckBox.Checked = false;
+                Flash_RCO_CheckBox.Enabled = true;
+            }
+        }
+        // ---------------------------------------------------------------------- //
+        // Generic Process functions
+
+        public int sce_encrypt(string template, string file_in, string file_out)
+        {
+            // scetool is started with the bin folder as the current directory, and the directory
+            // is reset to home_dir before returning. Relative paths in the arguments therefore
+            // resolve against bin, not home_dir.
+            Directory.SetCurrentDirectory(String.Format("{0}\\bin", home_dir));
+            int process_exit_code = 0;
+            process_alive = true;
+            // The single shared process object is reused for every tool. Each helper overwrites
+            // FileName and Arguments, so only one tool can run at a time.
+            process.StartInfo.FileName = String.Format("\"{0}\\bin\\scetool.exe\"", home_dir);
+            // Paths are wrapped in double quotes so names with spaces reach the tool as one
+            // argument. A path that itself contains a quote would break this.
+            process.StartInfo.Arguments = "--template " + String.Format("\"{0}\" -0 SELF -1 TRUE -5 APP -e \"{1}\" \"{2}\"", template, file_in, file_out);
+            process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            process.StartInfo.UseShellExecute = true;
+            debug_message(String.Format("Parameters sce_process: {0}", process.StartInfo.Arguments));
+            process.Start();
+            process.WaitForExit();
+
+            // Any non-zero exit code is folded into 1, so callers can only tell success (0) from
+            // failure (1). The real code appears only in the debug message.
+            if (process.ExitCode != 0)
+            {
+                process_exit_code = 1;
+                // " ERROR" and " OK" are appended without a newline, so they finish a log line the
+                // caller has already started.
+                Log_TextBox.AppendText(" ERROR");
+            }
+
+            debug_message(String.Format("sce_process exit_code: {0}", process.ExitCode));
+            process_alive = false;
+
+            if (process_exit_code != 1)
+                Log_TextBox.AppendText(" OK");
+
+            Directory.SetCurrentDirectory(home_dir);
+            return process_exit_code;
+        }
+
+        /// <summary>
+        /// Same flow as sce_encrypt, but with the -d switch and no template.
+        /// </summary>
+        public int sce_decrypt(string file_in, string file_out)
+        {
+            Directory.SetCurrentDirectory(String.Format("{0}\\bin", home_dir));
+            int process_exit_code = 0;
+            process_alive = true;
+            process.StartInfo.FileName = String.Format("\"{0}\\bin\\scetool.exe\"", home_dir);
+            process.StartInfo.Arguments = "-d " + String.Format("\"{0}\" \"{1}\"", file_in, file_out);
+            process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            process.StartInfo.UseShellExecute = true;
+            debug_message(String.Format("Parameters sce_process: {0}", process.StartInfo.Arguments));
+            process.Start();
+            process.WaitForExit();
+
+            if (process.ExitCode != 0)
+            {
+                process_exit_code = 1;
+                Log_TextBox.AppendText(" ERROR");
+            }
+
+            debug_message(String.Format("sce_process exit_code: {0}", process.ExitCode));
+            process_alive = false;
+
+            if (process_exit_code != 1)
+                Log_TextBox.AppendText(" OK");
+
+            Directory.SetCurrentDirectory(home_dir);
+            return process_exit_code;
+        }
+
+        /// <summary>
+        /// Unlike the scetool helpers, this one leaves the current directory untouched. Relative
+        /// paths in arguments resolve against whatever directory is current when it is called.
+        /// </summary>
+        public int tar_process(string mode, string arguments)
+
+        {
+            int process_exit_code = 0;
+            process_alive = true;
+            process.StartInfo.FileName = String.Format("\"{0}\\bin\\tar.exe\"", home_dir);
+            process.StartInfo.Arguments = String.Format("{0} {1}", mode, arguments);
+            process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            process.StartInfo.UseShellExecute = true;
+            debug_message(String.Format("Parameters tar_process: {0}", process.StartInfo.Arguments));
+            process.Start();
+            process.WaitForExit();
+
+            if (process.ExitCode != 0)
+            {
+                process_exit_code = 1;
+                Log_TextBox.AppendText(" ERROR");
+            }
+
+            debug_message(String.Format("tar_process exit_code: {0}", process.ExitCode));
+            process_alive = false;
+
+            if (process_exit_code != 1)
+                Log_TextBox.AppendText(" OK");
+
+            return process_exit_code;
+        }
+
+        /// <summary>
+        /// mode and arguments are passed through unquoted, so callers must quote any paths
+        /// themselves.
+        /// </summary>
+        public int rco_process(string arguments)
+        {
+            int process_exit_code = 0;
+            process_alive = true;
+            process.StartInfo.FileName = String.Format("\"{0}\\bin\\RCOMage\\RCOMage.exe\"", home_dir);
+            process.StartInfo.Arguments = String.Format("{0}", arguments);
+            process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            process.StartInfo.UseShellExecute = true;
+            debug_message(String.Format("Parameters rco_process: {0}", process.StartInfo.Arguments));
+            process.Start();
+            process.WaitForExit();
+
+            if (process.ExitCode != 0)
+            {
+                process_exit_code = 1;
+                Log_TextBox.AppendText(" ERROR");
+            }
+
+            debug_message(String.Format("rco_process exit_code: {0}", process.ExitCode));
+            process_alive = false;
+
+            if (process_exit_code != 1)
+                Log_TextBox.AppendText(" OK");
+
+            return process_exit_code;
+        }
+
+        /// <summary>
+        /// Only the "scetool" mode switches to the bin folder, and this method never switches back.
+        /// show_message resets the directory to home_dir.
+        /// </summary>
+        public int puad_process(string mode, string action, string arguments)
+        {
+            int process_exit_code = 0;
+            process_alive = true;
+            if (mode == "scetool")
+            {
+                Directory.SetCurrentDirectory(String.Format("{0}\\bin", home_dir));
+            }
+            process.StartInfo.FileName = String.Format("\"{0}\\bin\\puad_tool.exe\"", home_dir);
+            process.StartInfo.Arguments = String.Format("{0} {1} {2}", mode, action, arguments);
+            process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            process.StartInfo.UseShellExecute = true;
+            debug_message(String.Format("Parameters puad_process: {0}", process.StartInfo.Arguments));
+            process.Start();
+            process.WaitForExit();
+            // The exit code is logged before the status text here, while the other helpers log it
+            // after.
+            debug_message(String.Format("puad_process exit_code: {0}", process.ExitCode));
+
+            if (process.ExitCode != 0)
+            {
+                process_exit_code = 1;
+                Log_TextBox.AppendText(" ERROR");
+            }
+
+            process_alive = false;
+
+            if (process_exit_code != 1)
+                Log_TextBox.AppendText(" OK");
+
+            return process_exit_code;
+        }
+
+        // ---------------------------------------------------------------------- //
+        // GUI Functions
+
+        public void prepare_repack()
+        {
+            // Switches the form into repack mode: only the Repack button stays visible and usable.
+            process_alive = false;
+            Repack_Button.BringToFront();
+            Repack_Button.Visible = true;
+            Repack_Button.Enabled = true;
+            Start_Button.Visible = false;
+            Cancel_Button.Visible = false;
+
+            // If this runs on main_thread itself, Abort raises ThreadAbortException in the caller,
+            // so nothing after this point runs. It therefore stays last.
+            if (thread_alive)
+                main_thread.Abort();
+        }
+
+        /// <summary>
+        /// Shows the final result and resets the form. result is compared with OK and ERROR; any
+        /// other value skips the message box but still performs the reset.
+        /// </summary>
+        public void show_message(string msg, int result)
+        {
+            // Cancel is disabled first, so the user cannot cancel during the modal message box.
+            Cancel_Button.Enabled = false;
+            
+            if (result == OK)
+                MessageBox.Show(msg, full_version, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            
+            else if (result == ERROR)
+                MessageBox.Show(msg, full_version, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            
+            // The selected paths and check_selected_file are cleared, so the next run must pick
+            // its input again.
+            thread_alive = false;
+            full_file_path = "";
+            folder_fullpath = "";
+            disable_all_2();
+            // Undoes the bin working directory that an unfinished scetool step may have left
+            // behind.
+            Directory.SetCurrentDirectory(home_dir);
+            check_selected_file = 0;
+
+            // Abort comes last. When show_message is called from main_thread it ends that thread,
+            // and any later statements would be skipped.
+            if (main_thread.IsAlive)
+                main_thread.Abort();
+        }
+    }
+}
