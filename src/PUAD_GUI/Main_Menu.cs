@@ -1,8 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Media;
+using System.Resources;
 using System.Security.Cryptography;
+using System.Threading;
 using System.Windows.Forms;
 using Ookii.Dialogs;
 
@@ -12,6 +16,85 @@ namespace PUAD_GUI
 {
     public partial class Main_Menu : Form
     {
+        // Init vars
+        public static string full_version = "PUAD GUI v1.0";
+        public static string home_dir = Directory.GetCurrentDirectory();
+        public static CultureInfo cul;
+        public ResourceManager res_man = new ResourceManager("PUAD_GUI.Languages.Res", typeof(Main_Menu).Assembly);
+
+        // Return codes of the tool helpers; show_message takes the same two values.
+        public const int OK = 0, ERROR = 1;
+
+        private Process process = new Process();
+        private bool process_alive;
+        private bool thread_alive;
+        private Thread main_thread;
+        private string full_file_path = "";
+        private string folder_fullpath = "";
+        private int check_selected_file;
+        private Bitmap unchecked_png;
+        private Bitmap checked_png;
+
+        // Kept light: Boot_options builds a throw-away Main_Menu, so bin\boot.ini is read on Load.
+        public Main_Menu()
+        {
+            InitializeComponent();
+            CheckForIllegalCrossThreadCalls = false;
+        }
+
+        private void Main_Menu_Load(object sender, EventArgs e)
+        {
+            boot_process();
+        }
+
+        /// <summary>
+        /// Reads bin\boot.ini, recreated from the bundled default when missing, and shows every
+        /// caption in the language it names.
+        /// </summary>
+        public void boot_process()
+        {
+            string boot_file = Path.Combine(home_dir, "bin", "boot.ini");
+            if (!File.Exists(boot_file))
+                File.WriteAllText(boot_file, Properties.Resources.boot);
+
+            string[] boot_lines = File.ReadAllLines(boot_file);
+            cul = new CultureInfo(Array.IndexOf(boot_lines, "lang=es") >= 0 ? "es" : "en");
+
+            this.Text = full_version;
+            Start_Button.Text = res_man.GetString("start_text", cul);
+            Cancel_Button.Text = res_man.GetString("cancel_text", cul);
+            Repack_Button.Text = res_man.GetString("repack_text", cul);
+            Decrypt_Radio.Text = res_man.GetString("decrypt_text", cul);
+            Repack_Radio.Text = res_man.GetString("repack_text", cul);
+            BootOptions_Button.Text = res_man.GetString("boot_options_text", cul);
+        }
+
+        // Progress and tool parameters go to the console, not to the log box.
+        public void debug_message(string message)
+        {
+            Console.WriteLine(message);
+        }
+
+        /// <summary>
+        /// Back to idle: every part unticked, Start shown, Cancel shown but disabled, Repack
+        /// hidden and both modes free again.
+        /// </summary>
+        public void disable_all_2()
+        {
+            CheckBox[] part_boxes = { Other_PUP_CheckBox, Other_FULL_CheckBox, Other_TAR_CheckBox, Other_UPL_CheckBox, Other_PS3SWU_CheckBox, Other_SPKG_CheckBox,
+                Dev_flash_CheckBox, Flash_SELF_CheckBox, Flash_RCO_CheckBox, Flash_DAT_CheckBox, CoreOS_CheckBox, CoreOS_SELF_CheckBox, CoreOS_SPP_CheckBox };
+            foreach (CheckBox part_box in part_boxes)
+                part_box.Checked = false;
+
+            Repack_Button.Visible = false;
+            Start_Button.Visible = true;
+            Start_Button.Enabled = true;
+            Cancel_Button.Visible = true;
+            Cancel_Button.Enabled = false;
+            Decrypt_Radio.Enabled = true;
+            Repack_Radio.Enabled = true;
+        }
+
         // ---------------------------------------------------------------------- //
 
         private void Other_PUP_CheckBox_CheckedChanged(Object sender, EventArgs e)
