@@ -106,7 +106,7 @@ namespace PUAD_GUI {
         public void box_process() {
             int linenum = 0;
             // A missing settings file is recreated from the bundled default before it is read.
-            if (!File.Exists("bin\\boot.ini")) {
+            if (!File.Exists(boot_file)) {
                 File.WriteAllText("bin\\boot.ini", Properties.Resources.boot);
             }
             string line;

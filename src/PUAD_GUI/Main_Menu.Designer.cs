@@ -156,6 +156,7 @@ namespace PUAD_GUI
             this.BootOptions_Button.Location = new Point(174, 224);
             this.BootOptions_Button.Name = "BootOptions_Button";
             this.BootOptions_Button.Text = "Boot options";
+            this.BootOptions_Button.Click += new EventHandler(this.BootOptions_Button_Click);
             // Log_TextBox
             this.Log_TextBox.Multiline = true;
             this.Log_TextBox.ReadOnly = true;

@@ -34,6 +34,7 @@ namespace PUAD_GUI
         private int check_selected_file;
         private Bitmap unchecked_png;
         private Bitmap checked_png;
+        private SoundPlayer music_player = new SoundPlayer(Properties.Resources.background_music);
 
         // Kept light: Boot_options builds a throw-away Main_Menu, so bin\boot.ini is read on Load.
         public Main_Menu()
@@ -48,8 +49,8 @@ namespace PUAD_GUI
         }
 
         /// <summary>
-        /// Reads bin\boot.ini, recreated from the bundled default when missing, and shows every
-        /// caption in the language it names.
+        /// Reads bin\boot.ini, recreated from the bundled default when missing, shows every
+        /// caption in the language it names and starts or stops the music.
         /// </summary>
         public void boot_process()
         {
@@ -67,6 +68,19 @@ namespace PUAD_GUI
             Decrypt_Radio.Text = res_man.GetString("decrypt_text", cul);
             Repack_Radio.Text = res_man.GetString("repack_text", cul);
             BootOptions_Button.Text = res_man.GetString("boot_options_text", cul);
+
+            if (Array.IndexOf(boot_lines, "music=1") >= 0)
+                music_player.PlayLooping();
+            else
+                music_player.Stop();
+        }
+
+        // The dialog saves bin\boot.ini; reading it again applies the new settings at once.
+        private void BootOptions_Button_Click(object sender, EventArgs e)
+        {
+            using (Boot_options boot_options = new Boot_options(this))
+                boot_options.ShowDialog();
+            boot_process();
         }
 
         // Progress and tool parameters go to the console, not to the log box.

@@ -37,6 +37,7 @@ namespace PUAD_GUI.Tests
             File.WriteAllLines(Path.Combine(home, "bin", "boot.ini"), boot_lines.Length > 0 ? boot_lines
                 : new[] { "lang=en", "music=0", "file_info=1", "check=1", "warning_popup=0", "suffix=1" });
             Main_Menu.home_dir = home;
+            Directory.SetCurrentDirectory(home);
             return home;
         }
 
