@@ -136,12 +136,14 @@ namespace PUAD_GUI
             this.Repack_Radio.Text = "Repack";
             // Start_Button
             this.Start_Button.Size = new Size(75, 23);
+            this.Start_Button.Click += new EventHandler(this.Start_Button_Click);
             this.Start_Button.Location = new Point(12, 224);
             this.Start_Button.Name = "Start_Button";
             this.Start_Button.Text = "Start";
             // Cancel_Button
             this.Cancel_Button.Enabled = false;
             this.Cancel_Button.Size = new Size(75, 23);
+            this.Cancel_Button.Click += new EventHandler(this.Cancel_Button_Click);
             this.Cancel_Button.Location = new Point(93, 224);
             this.Cancel_Button.Name = "Cancel_Button";
             this.Cancel_Button.Text = "Cancel";

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
@@ -32,6 +33,7 @@ namespace PUAD_GUI
         private string full_file_path = "";
         private string folder_fullpath = "";
         private int check_selected_file;
+        private string[] boot_lines;
         private Bitmap unchecked_png;
         private Bitmap checked_png;
         private SoundPlayer music_player = new SoundPlayer(Properties.Resources.background_music);
@@ -58,8 +60,8 @@ namespace PUAD_GUI
             if (!File.Exists(boot_file))
                 File.WriteAllText(boot_file, Properties.Resources.boot);
 
-            string[] boot_lines = File.ReadAllLines(boot_file);
-            cul = new CultureInfo(Array.IndexOf(boot_lines, "lang=es") >= 0 ? "es" : "en");
+            boot_lines = File.ReadAllLines(boot_file);
+            cul = new CultureInfo(boot_option("lang=es") ? "es" : "en");
 
             this.Text = full_version;
             Start_Button.Text = res_man.GetString("start_text", cul);
@@ -69,10 +71,16 @@ namespace PUAD_GUI
             Repack_Radio.Text = res_man.GetString("repack_text", cul);
             BootOptions_Button.Text = res_man.GetString("boot_options_text", cul);
 
-            if (Array.IndexOf(boot_lines, "music=1") >= 0)
+            if (boot_option("music=1"))
                 music_player.PlayLooping();
             else
                 music_player.Stop();
+        }
+
+        // True when bin\boot.ini holds this exact line, as Boot_options reads it.
+        private bool boot_option(string line)
+        {
+            return Array.IndexOf(boot_lines, line) >= 0;
         }
 
         // The dialog saves bin\boot.ini; reading it again applies the new settings at once.
@@ -437,6 +445,204 @@ namespace PUAD_GUI
             }
         }
         // ---------------------------------------------------------------------- //
+        // Run
+
+        private void Start_Button_Click(object sender, EventArgs e)
+        {
+            VistaOpenFileDialog open_dialog = new VistaOpenFileDialog();
+            open_dialog.Filter = "PUP files (*.PUP)|*.PUP";
+            open_dialog.Title = full_version;
+            if (open_dialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            full_file_path = open_dialog.FileName;
+            check_selected_file = 1;
+            // The output folder sits beside the PUP.
+            string pup_name = Path.GetFileNameWithoutExtension(full_file_path);
+            folder_fullpath = Path.Combine(Path.GetDirectoryName(full_file_path), boot_option("suffix=1") ? pup_name + "_PUAD" : pup_name);
+
+            if (boot_option("file_info=1"))
+            {
+                FileInfo pup_info = new FileInfo(full_file_path);
+                Log_TextBox.AppendText(String.Format("\r\nFile: {0}\r\nSize: {1} bytes\r\nDate: {2}", pup_info.Name, pup_info.Length, pup_info.LastWriteTime));
+            }
+            if (boot_option("check=1"))
+            {
+                using (MD5 md5 = MD5.Create())
+                using (FileStream pup_stream = File.OpenRead(full_file_path))
+                    Log_TextBox.AppendText(String.Format("\r\nMD5: {0}", BitConverter.ToString(md5.ComputeHash(pup_stream)).Replace("-", "")));
+            }
+            if (boot_option("warning_popup=1"))
+                MessageBox.Show(res_man.GetString("warning_popup_text", cul), full_version, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+            Start_Button.Enabled = false;
+            Decrypt_Radio.Enabled = false;
+            Repack_Radio.Enabled = false;
+            Cancel_Button.Enabled = true;
+            thread_alive = true;
+            main_thread = new Thread(new ThreadStart(decrypt_process));
+            main_thread.Start();
+        }
+
+        /// <summary>
+        /// The run itself, on main_thread. The PUP is always unpacked; each ticked part then adds
+        /// its steps. FULL decrypts everything at once, so the single-part steps are skipped.
+        /// </summary>
+        private void decrypt_process()
+        {
+            string out_dir = folder_fullpath;
+            string update_files = Path.Combine(out_dir, "update_files");
+            string dev_flash = Path.Combine(out_dir, "dev_flash");
+            string core_os = Path.Combine(out_dir, "CORE_OS");
+            bool full = Other_FULL_CheckBox.Checked;
+            bool flash = full || Dev_flash_CheckBox.Checked || Flash_SELF_CheckBox.Checked || Flash_RCO_CheckBox.Checked || Flash_DAT_CheckBox.Checked;
+            bool coreos = full || CoreOS_CheckBox.Checked || CoreOS_SELF_CheckBox.Checked || CoreOS_SPP_CheckBox.Checked;
+
+            step("Extracting " + Path.GetFileName(full_file_path), () => puad_process("pup", "extract", String.Format("\"{0}\" \"{1}\"", full_file_path, out_dir)));
+            if (Other_TAR_CheckBox.Checked || Other_UPL_CheckBox.Checked || flash || coreos)
+                extract_tar(update_files);
+            if (Other_SPKG_CheckBox.Checked || full)
+                extract_tar(Path.Combine(out_dir, "spkg_hdr"));
+            if (Other_UPL_CheckBox.Checked || full)
+                extract_pkg(Path.Combine(update_files, "UPL.xml.pkg"), Path.Combine(out_dir, "UPL"));
+            if (Other_PS3SWU_CheckBox.Checked || full)
+                decrypt_self(Path.Combine(out_dir, "ps3swu.self"));
+            if (flash)
+                foreach (string package in Directory.GetFiles(update_files, "dev_flash*"))
+                    extract_pkg(package, dev_flash);
+            if (coreos)
+                extract_pkg(Path.Combine(update_files, "CORE_OS_PACKAGE.pkg"), core_os);
+
+            if (full)
+            {
+                step("Decrypting every SELF/SPRX/SPP/DAT", () => puad_process("scetool", "decrypt", String.Format("\"{0}\"", out_dir)));
+                foreach (string rco in find_files(dev_flash, ".rco"))
+                    dump_rco(rco);
+            }
+            else
+            {
+                if (Flash_SELF_CheckBox.Checked)
+                    foreach (string self in select_files(dev_flash, ".sprx", ".self"))
+                        decrypt_self(self);
+                if (Flash_RCO_CheckBox.Checked)
+                    foreach (string rco in select_files(dev_flash, ".rco"))
+                        dump_rco(rco);
+                if (Flash_DAT_CheckBox.Checked)
+                    foreach (string dat in select_files(dev_flash, ".dat"))
+                        decrypt_data(dat);
+                if (CoreOS_SELF_CheckBox.Checked)
+                    foreach (string self in select_files(core_os, ".self"))
+                        decrypt_self(self);
+                if (CoreOS_SPP_CheckBox.Checked)
+                    foreach (string spp in select_files(core_os, ".spp"))
+                        decrypt_data(spp);
+            }
+
+            if (Repack_Radio.Checked)
+                prepare_repack();
+            else
+                show_message(res_man.GetString("done_text", cul), OK);
+        }
+
+        /// <summary>
+        /// Starts a log line and runs its helper, which ends the line with OK or ERROR. On ERROR
+        /// show_message ends main_thread, so no later step runs.
+        /// </summary>
+        private void step(string log_text, Func<int> helper)
+        {
+            Log_TextBox.AppendText(String.Format("\r\n{0}...", log_text));
+            if (helper() == ERROR)
+                show_message(res_man.GetString("error_text", cul), ERROR);
+        }
+
+        // folder is both the tar's name without ".tar" and where it is unpacked.
+        private void extract_tar(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            step(String.Format("Extracting {0}.tar", Path.GetFileName(folder)), () => tar_process("-xf", String.Format("\"{0}.tar\" -C \"{0}\"", folder)));
+        }
+
+        private void extract_pkg(string package, string folder)
+        {
+            step("Extracting " + Path.GetFileName(package), () => puad_process("pkg", "extract", String.Format("\"{0}\" \"{1}\"", package, folder)));
+        }
+
+        private void decrypt_self(string self)
+        {
+            step("Decrypting " + Path.GetFileName(self), () => sce_decrypt(self, Path.ChangeExtension(self, ".elf")));
+        }
+
+        private void decrypt_data(string data)
+        {
+            step("Decrypting " + Path.GetFileName(data), () => sce_decrypt(data, data + ".dec"));
+        }
+
+        // f.rco is dumped to f.xml, its resources into the folder f.
+        private void dump_rco(string rco)
+        {
+            string dump = Path.ChangeExtension(rco, null);
+            step("Dumping " + Path.GetFileName(rco), () => rco_process(String.Format("dump \"{0}\" \"{1}.xml\" --resdir \"{1}\"", rco, dump)));
+        }
+
+        // Every file under folder with one of the extensions; none when the folder is missing.
+        private static List<string> find_files(string folder, params string[] extensions)
+        {
+            List<string> found = new List<string>();
+            if (Directory.Exists(folder))
+                foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                    if (Array.IndexOf(extensions, Path.GetExtension(file).ToLower()) >= 0)
+                        found.Add(file);
+            found.Sort();
+            return found;
+        }
+
+        /// <summary>
+        /// Lets the user tick the files to process among those found, listed relative to folder.
+        /// When none is found the selector is not shown and nothing is returned.
+        /// </summary>
+        private List<string> select_files(string folder, params string[] extensions)
+        {
+            List<string> picked = new List<string>();
+            using (File_selector selector = new File_selector(this))
+            {
+                selector.SelectFile = res_man.GetString("select_file_text", cul);
+                selector.TreeTitleText = res_man.GetString("tree_title_text", cul);
+                selector.TreeAcceptText = res_man.GetString("tree_accept_text", cul);
+                selector.TreeSelectAllText = res_man.GetString("tree_select_all_text", cul);
+                selector.TreeDeselectAllText = res_man.GetString("tree_deselect_all_text", cul);
+                foreach (string file in find_files(folder, extensions))
+                    selector.FileTree.Nodes.Add(file, file.Substring(folder.Length + 1));
+                if (selector.FileTree.Nodes.Count == 0)
+                    return picked;
+
+                selector.ShowDialog();
+                foreach (TreeNode node in selector.FileTree.Nodes)
+                    if (node.Checked)
+                        picked.Add(node.Name);
+            }
+            return picked;
+        }
+
+        private void Cancel_Button_Click(object sender, EventArgs e)
+        {
+            // The run is stopped before its tool is killed, so no later step can start.
+            if (thread_alive)
+                main_thread.Abort();
+            if (process_alive)
+            {
+                try
+                {
+                    process.Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                    // The tool ended on its own in the meantime.
+                }
+            }
+            show_message(res_man.GetString("cancelled_text", cul), ERROR);
+        }
+
+        // ---------------------------------------------------------------------- //
         // Generic Process functions
 
         public int sce_encrypt(string template, string file_in, string file_out)
@@ -449,7 +655,7 @@ namespace PUAD_GUI
             process_alive = true;
             // The single shared process object is reused for every tool. Each helper overwrites
             // FileName and Arguments, so only one tool can run at a time.
-            process.StartInfo.FileName = String.Format("\"{0}\\bin\\scetool.exe\"", home_dir);
+            process.StartInfo.FileName = String.Format("{0}\\bin\\scetool.exe", home_dir);
             // Paths are wrapped in double quotes so names with spaces reach the tool as one
             // argument. A path that itself contains a quote would break this.
             process.StartInfo.Arguments = "--template " + String.Format("\"{0}\" -0 SELF -1 TRUE -5 APP -e \"{1}\" \"{2}\"", template, file_in, file_out);
@@ -487,7 +693,7 @@ namespace PUAD_GUI
             Directory.SetCurrentDirectory(String.Format("{0}\\bin", home_dir));
             int process_exit_code = 0;
             process_alive = true;
-            process.StartInfo.FileName = String.Format("\"{0}\\bin\\scetool.exe\"", home_dir);
+            process.StartInfo.FileName = String.Format("{0}\\bin\\scetool.exe", home_dir);
             process.StartInfo.Arguments = "-d " + String.Format("\"{0}\" \"{1}\"", file_in, file_out);
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo.UseShellExecute = true;
@@ -520,7 +726,7 @@ namespace PUAD_GUI
         {
             int process_exit_code = 0;
             process_alive = true;
-            process.StartInfo.FileName = String.Format("\"{0}\\bin\\tar.exe\"", home_dir);
+            process.StartInfo.FileName = String.Format("{0}\\bin\\tar.exe", home_dir);
             process.StartInfo.Arguments = String.Format("{0} {1}", mode, arguments);
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo.UseShellExecute = true;
@@ -551,7 +757,7 @@ namespace PUAD_GUI
         {
             int process_exit_code = 0;
             process_alive = true;
-            process.StartInfo.FileName = String.Format("\"{0}\\bin\\RCOMage\\RCOMage.exe\"", home_dir);
+            process.StartInfo.FileName = String.Format("{0}\\bin\\RCOMage\\RCOMage.exe", home_dir);
             process.StartInfo.Arguments = String.Format("{0}", arguments);
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo.UseShellExecute = true;
@@ -586,7 +792,7 @@ namespace PUAD_GUI
             {
                 Directory.SetCurrentDirectory(String.Format("{0}\\bin", home_dir));
             }
-            process.StartInfo.FileName = String.Format("\"{0}\\bin\\puad_tool.exe\"", home_dir);
+            process.StartInfo.FileName = String.Format("{0}\\bin\\puad_tool.exe", home_dir);
             process.StartInfo.Arguments = String.Format("{0} {1} {2}", mode, action, arguments);
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.StartInfo.UseShellExecute = true;

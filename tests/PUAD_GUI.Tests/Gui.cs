@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -55,9 +57,46 @@ namespace PUAD_GUI.Tests
             return new System.Threading.Timer(state =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name.Contains(type_name) && form.Visible)
-                        answer(form);
+                    if (form.GetType().Name.Contains(type_name) && form.Visible && form.IsHandleCreated)
+                    {
+                        // A form still being built is answered on the next tick; an exception
+                        // here would end the whole test process.
+                        try
+                        {
+                            answer(form);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
             }, null, 200, 200);
+        }
+
+        /// <summary>Records the text of every message box that opens, then closes it.</summary>
+        public static System.Threading.Timer MessageBoxes(List<string> seen)
+        {
+            return Answer("MessageBoxForm", box =>
+            {
+                seen.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                box.Close();
+            });
+        }
+
+        /// <summary>Presses Start and answers the file dialog with pup, as a user typing its path.</summary>
+        public static void Start(Main_Menu menu, string pup)
+        {
+            using (Answer("DialogForm", dialog =>
+            {
+                ComboBox file_name = All(dialog).OfType<ComboBox>().First(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown);
+                file_name.Text = pup;
+                All(dialog).OfType<Button>().First(button => button.Text == "Open").PerformClick();
+            }))
+                Find<Button>(menu, "Start_Button").PerformClick();
+        }
+
+        static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
         }
 
         /// <summary>Waits, pumping the test thread's messages, until done holds or 30 s pass.</summary>
