@@ -150,6 +150,7 @@ namespace PUAD_GUI
             // Repack_Button
             this.Repack_Button.Size = new Size(156, 23);
             this.Repack_Button.Visible = false;
+            this.Repack_Button.Click += new EventHandler(this.Repack_Button_Click);
             this.Repack_Button.Location = new Point(12, 224);
             this.Repack_Button.Name = "Repack_Button";
             this.Repack_Button.Text = "Repack";

@@ -34,6 +34,9 @@ namespace PUAD_GUI
         private string folder_fullpath = "";
         private int check_selected_file;
         private string[] boot_lines;
+        // What this run decrypted and Repack encrypts back: each SELF/SPRX and each RCO.
+        private List<string> repack_selfs = new List<string>();
+        private List<string> repack_rcos = new List<string>();
         private Bitmap unchecked_png;
         private Bitmap checked_png;
         private SoundPlayer music_player = new SoundPlayer(Properties.Resources.background_music);
@@ -497,6 +500,8 @@ namespace PUAD_GUI
             bool full = Other_FULL_CheckBox.Checked;
             bool flash = full || Dev_flash_CheckBox.Checked || Flash_SELF_CheckBox.Checked || Flash_RCO_CheckBox.Checked || Flash_DAT_CheckBox.Checked;
             bool coreos = full || CoreOS_CheckBox.Checked || CoreOS_SELF_CheckBox.Checked || CoreOS_SPP_CheckBox.Checked;
+            repack_selfs.Clear();
+            repack_rcos.Clear();
 
             step("Extracting " + Path.GetFileName(full_file_path), () => puad_process("pup", "extract", String.Format("\"{0}\" \"{1}\"", full_file_path, out_dir)));
             if (Other_TAR_CheckBox.Checked || Other_UPL_CheckBox.Checked || flash || coreos)
@@ -570,6 +575,7 @@ namespace PUAD_GUI
         private void decrypt_self(string self)
         {
             step("Decrypting " + Path.GetFileName(self), () => sce_decrypt(self, Path.ChangeExtension(self, ".elf")));
+            repack_selfs.Add(self);
         }
 
         private void decrypt_data(string data)
@@ -582,6 +588,7 @@ namespace PUAD_GUI
         {
             string dump = Path.ChangeExtension(rco, null);
             step("Dumping " + Path.GetFileName(rco), () => rco_process(String.Format("dump \"{0}\" \"{1}.xml\" --resdir \"{1}\"", rco, dump)));
+            repack_rcos.Add(rco);
         }
 
         // Every file under folder with one of the extensions; none when the folder is missing.
@@ -621,6 +628,29 @@ namespace PUAD_GUI
                         picked.Add(node.Name);
             }
             return picked;
+        }
+
+        private void Repack_Button_Click(object sender, EventArgs e)
+        {
+            Repack_Button.Enabled = false;
+            thread_alive = true;
+            main_thread = new Thread(new ThreadStart(repack_process));
+            main_thread.Start();
+        }
+
+        /// <summary>
+        /// On main_thread: encrypts the edited files back into the repack folder, each SELF/SPRX
+        /// from its .elf with the original as template, each RCO from its XML dump.
+        /// </summary>
+        private void repack_process()
+        {
+            string repack_dir = Path.Combine(folder_fullpath, "repack");
+            Directory.CreateDirectory(repack_dir);
+            foreach (string self in repack_selfs)
+                step("Encrypting " + Path.GetFileName(self), () => sce_encrypt(self, Path.ChangeExtension(self, ".elf"), Path.Combine(repack_dir, Path.GetFileName(self))));
+            foreach (string rco in repack_rcos)
+                step("Compiling " + Path.GetFileName(rco), () => rco_process(String.Format("compile \"{0}.xml\" \"{1}\"", Path.ChangeExtension(rco, null), Path.Combine(repack_dir, Path.GetFileName(rco)))));
+            show_message(res_man.GetString("done_text", cul), OK);
         }
 
         private void Cancel_Button_Click(object sender, EventArgs e)

@@ -151,6 +151,46 @@ namespace PUAD_GUI.Tests
             }
         }
 
+        [Fact]
+        public void Repack_encrypts_back_what_a_repack_mode_run_decrypted()
+        {
+            string home = Gui.Home();
+            string pup = MakeFirmware(home);
+            string out_dir = Path.Combine(home, "PS3UPDAT_PUAD");
+            List<string> seen = new List<string>();
+            using (Main_Menu menu = new Main_Menu())
+            using (Gui.MessageBoxes(seen))
+            using (Gui.Answer("File_selector", selector =>
+            {
+                foreach (TreeNode node in ((File_selector)selector).FileTree.Nodes)
+                    node.Checked = true;
+                ((File_selector)selector).TreeAccept_Button.PerformClick();
+            }))
+            {
+                menu.Show();
+                Gui.Find<RadioButton>(menu, "Repack_Radio").Checked = true;
+                Tick(menu, "Flash_SELF_CheckBox", "Flash_RCO_CheckBox");
+                Gui.Start(menu, pup);
+                Button repack = Gui.Find<Button>(menu, "Repack_Button");
+                Gui.Wait(() => repack.Visible);
+                Assert.Empty(seen);
+                Assert.False(Gui.Find<Button>(menu, "Start_Button").Visible);
+
+                // The user edits the decrypted files, then repacks.
+                File.WriteAllText(Path.Combine(out_dir, "dev_flash", "vsh", "module", "game_ext_plugin.elf"), "edited");
+                repack.PerformClick();
+                WaitForResult(menu, seen);
+
+                Assert.Equal(new[] { "Done!" }, seen);
+                Assert.Equal("edited", File.ReadAllText(Path.Combine(out_dir, "repack", "game_ext_plugin.sprx")));
+                Assert.Contains("explore_plugin_full.rco", File.ReadAllText(Path.Combine(out_dir, "repack", "explore_plugin_full.rco")));
+                string log = Gui.Find<TextBox>(menu, "Log_TextBox").Text;
+                Assert.EndsWith("Encrypting game_ext_plugin.sprx... OK\r\nCompiling explore_plugin_full.rco... OK", log);
+                Assert.False(repack.Visible);
+                Assert.True(Gui.Find<Button>(menu, "Start_Button").Visible);
+            }
+        }
+
         static int Run(string program, string arguments)
         {
             Process process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
