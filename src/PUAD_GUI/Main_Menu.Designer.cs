@@ -44,6 +44,7 @@ namespace PUAD_GUI
             this.Dev_flash_CheckBox.AutoSize = true;
             this.Dev_flash_CheckBox.Location = new Point(12, 12);
             this.Dev_flash_CheckBox.Name = "Dev_flash_CheckBox";
+            this.Dev_flash_CheckBox.CheckedChanged += new EventHandler(this.Dev_flash_CheckBox_CheckedChanged);
             this.Dev_flash_CheckBox.Text = "Dev_flash";
             // Flash_SELF_CheckBox
             this.Flash_SELF_CheckBox.AutoSize = true;
@@ -64,6 +65,7 @@ namespace PUAD_GUI
             this.CoreOS_CheckBox.AutoSize = true;
             this.CoreOS_CheckBox.Location = new Point(12, 110);
             this.CoreOS_CheckBox.Name = "CoreOS_CheckBox";
+            this.CoreOS_CheckBox.CheckedChanged += new EventHandler(this.CoreOS_CheckBox_CheckedChanged);
             this.CoreOS_CheckBox.Text = "CORE_OS";
             // CoreOS_SELF_CheckBox
             this.CoreOS_SELF_CheckBox.AutoSize = true;

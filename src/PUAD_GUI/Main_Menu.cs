@@ -382,6 +382,32 @@ namespace PUAD_GUI
                 Other_TAR_CheckBox.Enabled = false;
             }
         }
+        private void Dev_flash_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            lock_pup_full_tar();
+        }
+        private void CoreOS_CheckBox_CheckedChanged(Object sender, EventArgs e)
+        {
+            lock_pup_full_tar();
+        }
+        /// <summary>
+        /// Dev_flash and CoreOS lock out PUP, FULL and TAR as SPKG, UPL and PS3SWU do: the three
+        /// are unticked and disabled while any of those five is ticked, and enabled again once
+        /// none is.
+        /// </summary>
+        private void lock_pup_full_tar()
+        {
+            bool locked = Other_UPL_CheckBox.Checked || Other_PS3SWU_CheckBox.Checked || Other_SPKG_CheckBox.Checked || Dev_flash_CheckBox.Checked || CoreOS_CheckBox.Checked;
+            if (locked)
+            {
+                Other_PUP_CheckBox.Checked = false;
+                Other_FULL_CheckBox.Checked = false;
+                Other_TAR_CheckBox.Checked = false;
+            }
+            Other_PUP_CheckBox.Enabled = !locked;
+            Other_FULL_CheckBox.Enabled = !locked;
+            Other_TAR_CheckBox.Enabled = !locked;
+        }
         /// <summary>
         /// TAR also locks out Flash_RCO, which the SPKG, UPL and PS3SWU handlers leave alone.
         /// </summary>
