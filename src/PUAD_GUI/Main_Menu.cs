@@ -50,6 +50,9 @@ namespace PUAD_GUI
 
         private void Main_Menu_Load(object sender, EventArgs e)
         {
+            // Repack is first shown from main_thread (prepare_repack). Its window is made here, so
+            // that it belongs to this thread and paints and takes clicks once shown.
+            IntPtr repack_handle = Repack_Button.Handle;
             boot_process();
         }
 

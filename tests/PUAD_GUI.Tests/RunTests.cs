@@ -173,6 +173,7 @@ namespace PUAD_GUI.Tests
                 Gui.Start(menu, pup);
                 Button repack = Gui.Find<Button>(menu, "Repack_Button");
                 Gui.Wait(() => repack.Visible);
+                Assert.False(repack.InvokeRequired, "Repack's window must belong to the window's thread to take clicks");
                 Assert.Empty(seen);
                 Assert.False(Gui.Find<Button>(menu, "Start_Button").Visible);
 
