@@ -50,25 +50,30 @@ namespace PUAD_GUI.Tests
 
         /// <summary>
         /// Every 200 ms hands each open form whose type name holds type_name to answer, from a
-        /// timer thread, until the returned timer is disposed.
+        /// timer thread, one tick at a time, until the returned timer is disposed.
         /// </summary>
         public static System.Threading.Timer Answer(string type_name, Action<Form> answer)
         {
+            object answering = new object();
             return new System.Threading.Timer(state =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name.Contains(type_name) && form.Visible && form.IsHandleCreated)
-                    {
-                        // A form still being built is answered on the next tick; an exception
-                        // here would end the whole test process.
-                        try
-                        {
+                if (!Monitor.TryEnter(answering))
+                    return;
+                // A form still being built is answered on the next tick; an exception here would
+                // end the whole test process.
+                try
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        if (form.GetType().Name.Contains(type_name) && form.Visible && form.IsHandleCreated)
                             answer(form);
-                        }
-                        catch (Exception)
-                        {
-                        }
-                    }
+                }
+                catch (Exception)
+                {
+                }
+                finally
+                {
+                    Monitor.Exit(answering);
+                }
             }, null, 200, 200);
         }
 
