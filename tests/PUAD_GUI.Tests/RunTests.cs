@@ -46,7 +46,7 @@ namespace PUAD_GUI.Tests
 
         static byte[] Tar(string folder)
         {
-            Process.Start(new ProcessStartInfo("tar", string.Format("-cf \"{0}.tar\" -C \"{0}\" .", folder)) { UseShellExecute = false }).WaitForExit();
+            Run("tar", string.Format("-cf \"{0}.tar\" -C \"{0}\" .", folder));
             return File.ReadAllBytes(folder + ".tar");
         }
 
