@@ -38,7 +38,7 @@ namespace PUAD_GUI
             this.Cancel_Button = new Button();
             this.Repack_Button = new Button();
             this.BootOptions_Button = new Button();
-            this.Log_TextBox = new TextBox();
+            this.Log_TextBox = new LogTextBox();
             this.SuspendLayout();
             // Dev_flash_CheckBox
             this.Dev_flash_CheckBox.AutoSize = true;
@@ -222,6 +222,6 @@ namespace PUAD_GUI
         private Button Cancel_Button;
         private Button Repack_Button;
         private Button BootOptions_Button;
-        private TextBox Log_TextBox;
+        private LogTextBox Log_TextBox;
     }
 }

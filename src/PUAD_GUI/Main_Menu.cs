@@ -97,6 +97,22 @@ namespace PUAD_GUI
             boot_process();
         }
 
+        /// <summary>
+        /// The log box. main_thread writes to it through the tool helpers; under Mono a TextBox
+        /// scrolled from another thread can deadlock with the window's own painting, so each
+        /// write is handed to the thread that owns the box.
+        /// </summary>
+        public class LogTextBox : TextBox
+        {
+            public new void AppendText(string text)
+            {
+                if (InvokeRequired)
+                    Invoke(new Action<string>(base.AppendText), text);
+                else
+                    base.AppendText(text);
+            }
+        }
+
         // Progress and tool parameters go to the console, not to the log box.
         public void debug_message(string message)
         {
