@@ -220,11 +220,12 @@ namespace PUAD_GUI {
             // Resetting to the empty template first leaves each key with no value, so each Replace
             // appends exactly one value. Without it, "music=1" would become "music=11".
             File.WriteAllText(string.Format("{0}\\bin\\boot.ini", Main_Menu.home_dir), Properties.Resources.boot_empty);
-            // Every box needs a selected item here, and SelectedItem is compared with the resource
-            // strings of the current culture. The return value of Replace is not checked.
-            if (BO_Language_ComboBox.SelectedItem.ToString() == Main_global.res_man.GetString("english_text", Main_Menu.cul)) {
+            // Each box's selection is compared with the resource strings of the current culture.
+            // The language box reads Text, "" when no language is selected, so its key stays empty.
+            // The return value of Replace is not checked.
+            if (BO_Language_ComboBox.Text == Main_global.res_man.GetString("english_text", Main_Menu.cul)) {
                 Replace(boot_file, "lang=", "lang=en");
-            } else if (BO_Language_ComboBox.SelectedItem.ToString() == Main_global.res_man.GetString("spanish_text", Main_Menu.cul)) {
+            } else if (BO_Language_ComboBox.Text == Main_global.res_man.GetString("spanish_text", Main_Menu.cul)) {
                 Replace(boot_file, "lang=", "lang=es");
             } 
             if (BO_Music_ComboBox.SelectedItem.ToString() == Main_global.res_man.GetString("enabled_text", Main_Menu.cul)) {

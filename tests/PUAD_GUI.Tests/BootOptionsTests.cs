@@ -15,8 +15,12 @@ namespace PUAD_GUI.Tests
             string[] shown = null;
             using (Gui.Answer("Boot_options", form =>
             {
+                // Still open after the button: the click threw. Closing it lets the test fail, not hang.
                 if (shown != null)
+                {
+                    form.Close();
                     return;
+                }
                 shown = boxes.Select(box => Gui.Find<ComboBox>(form, box).Text).ToArray();
                 for (int i = 0; i < changes.Length; i += 2)
                     Gui.Find<ComboBox>(form, changes[i]).Text = changes[i + 1];
@@ -44,6 +48,19 @@ namespace PUAD_GUI.Tests
                 Assert.Equal(new[] { "Español", "Desactivado", "Activado", "Activado", "Desactivado", "Desactivado" },
                     Open(menu, "BO_Cancel_Button", "BO_Language_ComboBox", "Inglés"));
                 Assert.Equal(saved, File.ReadAllLines(boot_file));
+            }
+        }
+
+        [Fact]
+        public void Save_keeps_the_other_settings_when_no_language_is_set()
+        {
+            string boot_file = Path.Combine(Gui.Home("music=0", "file_info=0", "check=1", "warning_popup=0", "suffix=1"), "bin", "boot.ini");
+            using (Main_Menu menu = new Main_Menu())
+            {
+                menu.Show();
+                Assert.Equal("", Open(menu, "BO_Save_Button", "BO_FileInfo_ComboBox", "Enabled")[0]);
+                Assert.Equal(new[] { "lang=", "music=0", "file_info=1", "check=1", "warning_popup=0", "suffix=1" }, File.ReadAllLines(boot_file));
+                Assert.Equal("Start", Gui.Find<Button>(menu, "Start_Button").Text);
             }
         }
     }
