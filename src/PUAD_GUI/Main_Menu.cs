@@ -123,7 +123,7 @@ namespace PUAD_GUI
         /// Back to idle: every part unticked, Start shown, Cancel shown but disabled, Repack
         /// hidden and both modes free again.
         /// </summary>
-        public void disable_all_2()
+        public void reset_form()
         {
             CheckBox[] part_boxes = { Other_PUP_CheckBox, Other_FULL_CheckBox, Other_TAR_CheckBox, Other_UPL_CheckBox, Other_PS3SWU_CheckBox, Other_SPKG_CheckBox,
                 Dev_flash_CheckBox, Flash_SELF_CheckBox, Flash_RCO_CheckBox, Flash_DAT_CheckBox, CoreOS_CheckBox, CoreOS_SELF_CheckBox, CoreOS_SPP_CheckBox };
@@ -931,7 +931,7 @@ namespace PUAD_GUI
             thread_alive = false;
             full_file_path = "";
             folder_fullpath = "";
-            disable_all_2();
+            reset_form();
             // Undoes the bin working directory that an unfinished scetool step may have left
             // behind.
             Directory.SetCurrentDirectory(home_dir);
