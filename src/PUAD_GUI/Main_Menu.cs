@@ -270,13 +270,11 @@ namespace PUAD_GUI
 
                 if (Other_FULL_CheckBox.Checked == false)
                 {
-                    Image full_img_uncheck = unchecked_full_png;
-                    Other_FULL_CheckBox.Image = full_img_uncheck;
+                    Other_FULL_CheckBox.Image = unchecked_full_png;
                 }
                 else if (Other_FULL_CheckBox.Checked == true)
                 {
-                    Image full_img_check = checked_full_png;
-                    Other_FULL_CheckBox.Image = full_img_check;
+                    Other_FULL_CheckBox.Image = checked_full_png;
                 }
 
                 // Like PUP, a full-firmware selection is exclusive. Unticking it clears and
