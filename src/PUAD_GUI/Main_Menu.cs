@@ -724,7 +724,7 @@ namespace PUAD_GUI
             // is reset to home_dir before returning. Relative paths in the arguments therefore
             // resolve against bin, not home_dir.
             Directory.SetCurrentDirectory(String.Format("{0}\\bin", home_dir));
-            int process_exit_code = 0;
+            int process_exit_code = OK;
             process_alive = true;
             // The single shared process object is reused for every tool. Each helper overwrites
             // FileName and Arguments, so only one tool can run at a time.
@@ -738,11 +738,11 @@ namespace PUAD_GUI
             process.Start();
             process.WaitForExit();
 
-            // Any non-zero exit code is folded into 1, so callers can only tell success (0) from
-            // failure (1). The real code appears only in the debug message.
+            // Any non-zero exit code is folded into ERROR, so callers can only tell success (OK)
+            // from failure (ERROR). The real code appears only in the debug message.
             if (process.ExitCode != 0)
             {
-                process_exit_code = 1;
+                process_exit_code = ERROR;
                 // " ERROR" and " OK" are appended without a newline, so they finish a log line the
                 // caller has already started.
                 Log_TextBox.AppendText(" ERROR");
@@ -751,7 +751,7 @@ namespace PUAD_GUI
             debug_message(String.Format("sce_process exit_code: {0}", process.ExitCode));
             process_alive = false;
 
-            if (process_exit_code != 1)
+            if (process_exit_code != ERROR)
                 Log_TextBox.AppendText(" OK");
 
             Directory.SetCurrentDirectory(home_dir);
@@ -764,7 +764,7 @@ namespace PUAD_GUI
         public int sce_decrypt(string file_in, string file_out)
         {
             Directory.SetCurrentDirectory(String.Format("{0}\\bin", home_dir));
-            int process_exit_code = 0;
+            int process_exit_code = OK;
             process_alive = true;
             process.StartInfo.FileName = String.Format("{0}\\bin\\scetool.exe", home_dir);
             process.StartInfo.Arguments = "-d " + String.Format("\"{0}\" \"{1}\"", file_in, file_out);
@@ -776,14 +776,14 @@ namespace PUAD_GUI
 
             if (process.ExitCode != 0)
             {
-                process_exit_code = 1;
+                process_exit_code = ERROR;
                 Log_TextBox.AppendText(" ERROR");
             }
 
             debug_message(String.Format("sce_process exit_code: {0}", process.ExitCode));
             process_alive = false;
 
-            if (process_exit_code != 1)
+            if (process_exit_code != ERROR)
                 Log_TextBox.AppendText(" OK");
 
             Directory.SetCurrentDirectory(home_dir);
@@ -797,7 +797,7 @@ namespace PUAD_GUI
         public int tar_process(string mode, string arguments)
 
         {
-            int process_exit_code = 0;
+            int process_exit_code = OK;
             process_alive = true;
             process.StartInfo.FileName = String.Format("{0}\\bin\\tar.exe", home_dir);
             process.StartInfo.Arguments = String.Format("{0} {1}", mode, arguments);
@@ -809,14 +809,14 @@ namespace PUAD_GUI
 
             if (process.ExitCode != 0)
             {
-                process_exit_code = 1;
+                process_exit_code = ERROR;
                 Log_TextBox.AppendText(" ERROR");
             }
 
             debug_message(String.Format("tar_process exit_code: {0}", process.ExitCode));
             process_alive = false;
 
-            if (process_exit_code != 1)
+            if (process_exit_code != ERROR)
                 Log_TextBox.AppendText(" OK");
 
             return process_exit_code;
@@ -828,7 +828,7 @@ namespace PUAD_GUI
         /// </summary>
         public int rco_process(string arguments)
         {
-            int process_exit_code = 0;
+            int process_exit_code = OK;
             process_alive = true;
             process.StartInfo.FileName = String.Format("{0}\\bin\\RCOMage\\RCOMage.exe", home_dir);
             process.StartInfo.Arguments = String.Format("{0}", arguments);
@@ -840,14 +840,14 @@ namespace PUAD_GUI
 
             if (process.ExitCode != 0)
             {
-                process_exit_code = 1;
+                process_exit_code = ERROR;
                 Log_TextBox.AppendText(" ERROR");
             }
 
             debug_message(String.Format("rco_process exit_code: {0}", process.ExitCode));
             process_alive = false;
 
-            if (process_exit_code != 1)
+            if (process_exit_code != ERROR)
                 Log_TextBox.AppendText(" OK");
 
             return process_exit_code;
@@ -859,7 +859,7 @@ namespace PUAD_GUI
         /// </summary>
         public int puad_process(string mode, string action, string arguments)
         {
-            int process_exit_code = 0;
+            int process_exit_code = OK;
             process_alive = true;
             if (mode == "scetool")
             {
@@ -878,13 +878,13 @@ namespace PUAD_GUI
 
             if (process.ExitCode != 0)
             {
-                process_exit_code = 1;
+                process_exit_code = ERROR;
                 Log_TextBox.AppendText(" ERROR");
             }
 
             process_alive = false;
 
-            if (process_exit_code != 1)
+            if (process_exit_code != ERROR)
                 Log_TextBox.AppendText(" OK");
 
             return process_exit_code;
